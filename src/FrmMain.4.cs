@@ -1,3 +1,4 @@
+using MPControllerConfig.Forms;
 using System;
 using System.Diagnostics;
 using System.IO;
