@@ -420,25 +420,25 @@ namespace USB2550HidTest.Forms
 
         private void FrmMain_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 17) // ctrl is pressed
+            if ((int)e.KeyCode == 17) // ctrl is pressed
             {
                 ctrlpressed = true;
             }
-            else if (e.KeyValue == (int)'D')
+            else if ((int)e.KeyCode == (int)'D')
             {
                 if (ctrlpressed)
                 {
                     showDebug(true);
                 }
             }
-            else if (e.KeyValue == (int)'T')
+            else if ((int)e.KeyCode == (int)'T')
             {
                 if (ctrlpressed)
                 {
                     sendCommand(230, 0);
                 }
             }
-            else if (e.KeyValue == (int)'Y')
+            else if ((int)e.KeyCode == (int)'Y')
             {
                 if (ctrlpressed)
                 {
