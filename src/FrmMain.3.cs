@@ -765,9 +765,9 @@ namespace USB2550HidTest.Forms
             try
             {
 
-                // The code type is read here, on the calling thread, before the worker starts. The
-                // same flag is passed for both code numbers.
-                bool pronto = (((IrCode)comboBoxCodeType.SelectedItem).CodeType == ProntoHex.CodeType);
+                // The code type is read here, on the calling thread, before the worker starts, from
+                // the type box of the code that is sent.
+                bool pronto = (((IrCode)(num == 0 ? comboBoxCodeType : comboBoxCodeType2).SelectedItem).CodeType == ProntoHex.CodeType);
                 rawThread = new Thread(() => sendRawProcess(num, pronto));
                 rawThread.Start();
             }
