@@ -236,8 +236,15 @@ namespace Device
                         break;
                     case 0xE5: Send(command, Word(Mode)); break;
                     case 0xE9:
-                        clock = new DateTime(2000 + payload[0], payload[1], payload[2], payload[3], payload[4], payload[5]);
-                        sinceClockSet.Restart();
+                        // A date that does not exist, such as the zeros of a bare SET_TIME, leaves the clock as it is.
+                        try
+                        {
+                            clock = new DateTime(2000 + payload[0], payload[1], payload[2], payload[3], payload[4], payload[5]);
+                            sinceClockSet.Restart();
+                        }
+                        catch (ArgumentOutOfRangeException)
+                        {
+                        }
                         break;
                     case 0xE8:
                         DateTime now = Clock;
