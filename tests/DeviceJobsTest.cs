@@ -148,12 +148,11 @@ namespace MPControllerConfig.Tests
                 host.Device.TvOn = false;
                 host.Device.Mode = 1;
                 host.WaitFor(() => host.Get<Label>("labeltime").Text != time && host.Get<Label>("labelTVSenseValue").Text == "0v"
-                    && host.Get<Label>("labelRunMode").Text == "Mode: IR Learn", "the status");
+                    && host.Get<Label>("labelRunMode").Text == "Mode: IR Learn" && host.Get<TextBox>("textBoxDebugLog").Text.Contains("TV power is OFF."), "the status");
                 string log = host.Text("textBoxDebugLog");
                 Assert.Equal("4.99v", host.Text("labelPCSenseValue"));
                 Assert.Contains("TV will turn off in 9m", log);
                 Assert.Contains("PC will turn off in 19m", log);
-                Assert.Contains("TV power is OFF.", log);
                 Assert.Contains("PC power is ON.", log);
             }
         }

@@ -85,7 +85,14 @@ namespace MPControllerConfig.Tests
 
         public void Click(string button)
         {
-            OnUi(() => Get<Button>(button).PerformClick());
+            // A button clicks only where it can be seen, so its tab page is chosen first.
+            OnUi(() =>
+            {
+                for (Control c = Get<Button>(button); c != null; c = c.Parent)
+                    if (c is TabPage && c.Parent != null)
+                        ((TabControl)c.Parent).SelectedTab = (TabPage)c;
+                Get<Button>(button).PerformClick();
+            });
         }
 
         /// <summary>

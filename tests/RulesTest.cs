@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using USB2550HidTest.Forms;
 using Xunit;
@@ -70,6 +71,15 @@ namespace MPControllerConfig.Tests
         {
             FormHost.Call(form, "processData", new byte[] { 0 });
             Assert.Equal("", Get<TextBox>("textBoxDebugLog").Text);
+        }
+
+        [Fact]
+        public void AlarmsAreEightBytesADayWithTheOnDaysActiveFlagForBoth()
+        {
+            FormHost.Field<USB2550HidTest.AlarmControl>(form, "alarmControl3").setAlarmData(3, new[] { new USB2550HidTest.alarmData(3, 0, true, 3, 6, 15), new USB2550HidTest.alarmData(3, 1, false, 3, 22, 45) });
+            byte[] data = (byte[])FormHost.Call(form, "getAlarmSettings");
+            Assert.Equal(new byte[] { 0, 2, 0, 0, 0, 2, 0, 0, 1, 3, 6, 15, 1, 3, 22, 45 }, data.Skip(8).Take(16));
+            Assert.Equal(new byte[4], data.Skip(56));
         }
     }
 }
