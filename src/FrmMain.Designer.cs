@@ -1044,10 +1044,6 @@ namespace USB2550HidTest.Forms
             this.pictureBoxDataAccess.Size = new System.Drawing.Size(24, 24);
             this.pictureBoxDataAccess.Visible = false;
             // 
-            // openFileDialog1
-            // 
-            this.openFileDialog1.Filter = "Firmware files |*.hex";
-            // 
             // timerClockRefresh
             // 
             this.timerClockRefresh.Interval = 1000;

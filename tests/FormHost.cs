@@ -128,7 +128,7 @@ namespace MPControllerConfig.Tests
             }
             return (string)box.Invoke(new Func<string>(() =>
             {
-                string text = string.Join(" ", box.Controls.Cast<Control>().Select(c => c.Text)) + " " + Field<string>(box, "msgbox_text");
+                string text = Field<string>(box, "msgbox_text");
                 box.Close();
                 return text;
             }));
