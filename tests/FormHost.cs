@@ -108,10 +108,14 @@ namespace MPControllerConfig.Tests
             }
         }
 
+        /// <summary>
+        /// Waits for the first load, then for the reads that the ticks before it started, which end
+        /// within 5 s and would overwrite what a test types.
+        /// </summary>
         public void WaitForLoad()
         {
             WaitFor(() => Get<Button>("buttonSave").Enabled && Get<TextBox>("textBoxRawIR2").Text != "", "the device's data");
-            Thread.Sleep(1000);
+            Thread.Sleep(5000);
         }
 
         /// <summary>
