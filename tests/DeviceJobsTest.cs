@@ -179,7 +179,7 @@ namespace MPControllerConfig.Tests
             {
                 host.WaitForLoad();
                 Assert.Equal(2, host.Device.Mode);
-                host.OnUi(() => host.Form.Close());
+                host.Close();
                 for (int i = 0; i < 50 && host.Device.Mode != 0; i++)
                     Thread.Sleep(100);
                 Assert.Equal(0, host.Device.Mode);

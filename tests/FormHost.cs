@@ -138,11 +138,19 @@ namespace MPControllerConfig.Tests
             }));
         }
 
+        /// <summary>
+        /// Closes the form as its user does and waits for its message loop to end.
+        /// </summary>
+        public void Close()
+        {
+            OnUi(() => Form.Close());
+            ui.Join(10000);
+        }
+
         public void Dispose()
         {
             if (ui.IsAlive)
-                OnUi(() => Form.Close());
-            ui.Join(10000);
+                Close();
             if (Device != null)
                 Device.Stop();
         }

@@ -255,7 +255,7 @@ namespace MPControllerConfig.Tests
                 ushort[] values = Enumerable.Range(0, 100).Select(i => (ushort)(1000 + 257 * i)).ToArray();
                 host.OnUi(() => host.Get<TextBox>("textBoxIRrawcode").Text = string.Join(", ", values));
                 FormHost.Call(host.Form, "sendRawProcess", 0, false);
-                Assert.Equal(values.Concat(new ushort[20]), host.Device.Codes[0].Raw);
+                host.WaitFor(() => host.Device.Codes[0].Raw.SequenceEqual(values.Concat(new ushort[20])), "the 100 values in place");
                 host.OnUi(() => host.Get<TextBox>("textBoxIRrawcode").Text = string.Join(", ", Enumerable.Repeat(7, 121)));
                 Thread send = new Thread(() => FormHost.Call(host.Form, "sendRawProcess", 0, false));
                 send.Start();
