@@ -18,14 +18,14 @@ namespace MPControllerConfig.Tests
             box.SelectedItem = box.Items.Cast<object>().First(item => box.GetItemText(item) == text);
         }
 
-        private static void Keys(FormHost host, params Keys[] keys)
+        private static void PressCtrl(FormHost host, Keys key)
         {
             // Under Mono KeyValue carries the modifiers, as KeyData does.
             host.OnUi(() =>
             {
-                foreach (Keys key in keys)
-                    FormHost.Call(host.Form, "OnKeyDown", new KeyEventArgs(key | System.Windows.Forms.Keys.Control));
-                FormHost.Call(host.Form, "OnKeyUp", new KeyEventArgs(System.Windows.Forms.Keys.ControlKey));
+                foreach (Keys down in new[] { Keys.ControlKey, key })
+                    FormHost.Call(host.Form, "OnKeyDown", new KeyEventArgs(down | Keys.Control));
+                FormHost.Call(host.Form, "OnKeyUp", new KeyEventArgs(Keys.ControlKey));
             });
         }
 
@@ -113,8 +113,8 @@ namespace MPControllerConfig.Tests
                 host.OnUi(() => host.Get<CheckBox>("checkBoxDescreteIR").Checked = true);
                 host.Click("buttonTestIR");
                 host.Click("buttonTestIR2");
-                Keys(host, System.Windows.Forms.Keys.ControlKey, System.Windows.Forms.Keys.T);
-                Keys(host, System.Windows.Forms.Keys.ControlKey, System.Windows.Forms.Keys.Y);
+                PressCtrl(host, Keys.T);
+                PressCtrl(host, Keys.Y);
                 host.WaitFor(() => Count(host.Get<TextBox>("textBoxDebugLog").Text, "Sending IR code!") == 4, "four IR sends");
             }
         }
@@ -158,7 +158,7 @@ namespace MPControllerConfig.Tests
             {
                 host.WaitForLoad();
                 Func<bool> shown = () => host.Get<TabControl>("tabControlDescreteIR").TabPages.Contains(host.Get<TabPage>("tabPageDebug"));
-                Keys(host, System.Windows.Forms.Keys.ControlKey, System.Windows.Forms.Keys.D);
+                PressCtrl(host, Keys.D);
                 Assert.True(host.OnUi(shown));
                 host.OnUi(() => host.Get<Label>("labelSW").Text = "");
                 Command(host, "GET_SWVER");
@@ -171,7 +171,7 @@ namespace MPControllerConfig.Tests
                 host.WaitFor(() => host.Device.Clock > DateTime.Now.AddSeconds(-10), "the clock");
                 Command(host, "SET_MODE", "1");
                 host.WaitFor(() => host.Device.Mode == 1, "mode 1");
-                Keys(host, System.Windows.Forms.Keys.ControlKey, System.Windows.Forms.Keys.D);
+                PressCtrl(host, Keys.D);
                 Assert.False(host.OnUi(shown));
             }
         }
@@ -182,7 +182,7 @@ namespace MPControllerConfig.Tests
             using (FormHost host = new FormHost())
             {
                 host.WaitForLoad();
-                Keys(host, System.Windows.Forms.Keys.ControlKey, System.Windows.Forms.Keys.D);
+                PressCtrl(host, Keys.D);
                 foreach (string notice in new[] { "motion", "extmotion", "alarm on", "alarm off", "ir 1 32 20DF10EF" })
                     host.Device.Event(notice);
                 Command(host, "POWER_OFF_CMD");
