@@ -6,6 +6,8 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Device;
+using UsbHid;
+using UsbHid.USB.Classes;
 using USB2550HidTest.Forms;
 using Xunit;
 
@@ -151,6 +153,8 @@ namespace MPControllerConfig.Tests
         {
             if (ui.IsAlive)
                 Close();
+            // The closed form is still connected: it stops listening for the drop before the stand-in stops.
+            Field<UsbHidDevice>(Form, "Device").OnDisConnected -= (DisConnectedDelegate)Delegate.CreateDelegate(typeof(DisConnectedDelegate), Form, "DeviceOnDisConnected");
             if (Device != null)
                 Device.Stop();
         }
