@@ -41,6 +41,11 @@ namespace USB2550HidTest.Forms
     List<UInt16> rawCodes = new List<UInt16>();
     List<UInt16> rawCodes2 = new List<UInt16>();
 
+    /// <summary>
+    /// The task of the last report received; the next one continues from it.
+    /// </summary>
+    Task received = Task.CompletedTask;
+
     int RAWBUFF = 120;
 
     public FrmMain()
@@ -587,9 +592,10 @@ namespace USB2550HidTest.Forms
 
     private void DeviceDataReceived(Byte[] data)
     {
-      // Each report is handled on its own thread pool task, so packets can be processed
-      // concurrently and in any order. That is why every control update goes through ThreadSafe.
-      Task.Factory.StartNew(() =>
+      // Each report is handled on a thread pool task that starts when the one before it has ended,
+      // so packets are processed one at a time and in the order they arrive, off the reader
+      // thread. That is why every control update goes through ThreadSafe.
+      received = received.ContinueWith(t =>
       {
         processData(data);
       });
