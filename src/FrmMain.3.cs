@@ -49,8 +49,8 @@ namespace USB2550HidTest.Forms
                     data[((i) * 8) + 1] = Convert.ToByte(alarms[i][0].DayOfWeek);
                     data[((i) * 8) + 2] = Convert.ToByte(alarms[i][0].Hour);
                     data[((i) * 8) + 3] = Convert.ToByte(alarms[i][0].Minute);
-                    data[((i) * 8) + 4] = Convert.ToByte(alarms[i][0].Active);
-                    data[((i) * 8) + 5] = Convert.ToByte(alarms[i][0].DayOfWeek);
+                    data[((i) * 8) + 4] = Convert.ToByte(alarms[i][1].Active);
+                    data[((i) * 8) + 5] = Convert.ToByte(alarms[i][1].DayOfWeek);
                     data[((i) * 8) + 6] = Convert.ToByte(alarms[i][1].Hour);
                     data[((i) * 8) + 7] = Convert.ToByte(alarms[i][1].Minute);
                 }
