@@ -97,6 +97,7 @@ namespace USB2550HidTest.Forms
       comboBoxCodeType.Items.Add(DISH);
       comboBoxCodeType.Items.Add(SHARP);
       comboBoxCodeType.Items.Add(PANASONIC);
+      comboBoxCodeType.Items.Add(JVC);
       comboBoxCodeType.Items.Add(SANYO);
       comboBoxCodeType.Items.Add(MITSUBISHI);
       comboBoxCodeType.Items.Add(SAMSUNG);
@@ -112,6 +113,7 @@ namespace USB2550HidTest.Forms
       comboBoxCodeType2.Items.Add(DISH);
       comboBoxCodeType2.Items.Add(SHARP);
       comboBoxCodeType2.Items.Add(PANASONIC);
+      comboBoxCodeType2.Items.Add(JVC);
       comboBoxCodeType2.Items.Add(SANYO);
       comboBoxCodeType2.Items.Add(MITSUBISHI);
       comboBoxCodeType2.Items.Add(SAMSUNG);

@@ -85,7 +85,7 @@ namespace MPControllerConfig.Tests
                     number("numericUpDownIRRepeat", 3);
                     check("checkBoxDescreteIR", true);
                     host.Get<AlarmControl>("alarmControl1").setAlarmData(1, new[] { new alarmData(1, 0, true, 1, 6, 15), new alarmData(1, 1, true, 1, 22, 45) });
-                    host.Get<ComboBox>("comboBoxCodeType").SelectedIndex = 9;
+                    host.Get<ComboBox>("comboBoxCodeType").SelectedIndex = 10;
                     host.Get<TextBox>("textBoxIRCode").Text = "E0E040BF";
                     host.Get<TextBox>("textBoxRawIR2").Text = "100, 200, 300";
                 });

@@ -67,6 +67,15 @@ namespace MPControllerConfig.Tests
         }
 
         [Fact]
+        public void ACodeType8FromTheDeviceSelectsJVCInBothBoxes()
+        {
+            FormHost.Call(form, "processData", DeviceJobsTest.Report(0xE2, 0, 8));
+            FormHost.Call(form, "processData", DeviceJobsTest.Report(0xA6, 0, 8));
+            Assert.Equal("JVC", Get<ComboBox>("comboBoxCodeType").Text);
+            Assert.Equal("JVC", Get<ComboBox>("comboBoxCodeType2").Text);
+        }
+
+        [Fact]
         public void APacketTooShortIsDropped()
         {
             FormHost.Call(form, "processData", new byte[] { 0 });
