@@ -409,7 +409,7 @@ namespace USB2550HidTest.Forms
             else if (data == ".")
             {
                 // Wraps at 100 so every dot advances the bar without ever reaching 100.
-                progressBar1.Value = ((progressBar1.Value + 1) % 100);
+                this.ThreadSafe(() => progressBar1.Value = ((progressBar1.Value + 1) % 100));
             }
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -25,8 +26,11 @@ namespace MPControllerConfig.Tests
                 host.Form.BeginInvoke(new Action(() => host.Click("buttonUpdateFirmware")));
                 Assert.Contains("File does not exist or is invalid", FormHost.CloseMessageBox());
                 List<string> statuses = new List<string>(), devices = new List<string>();
+                bool offThread = false;
                 host.OnUi(() =>
                 {
+                    Thread ui = Thread.CurrentThread;
+                    host.Get<ProgressBar>("progressBar1").Invalidated += (s, e) => offThread |= Thread.CurrentThread != ui;
                     Label status = host.Get<Label>("labelFirmwareUpdateStatus"), device = host.Get<Label>("labelDevice");
                     status.TextChanged += (s, e) => statuses.Add(status.Text);
                     device.TextChanged += (s, e) => devices.Add(device.Text);
@@ -38,6 +42,7 @@ namespace MPControllerConfig.Tests
                 Assert.Equal(new[] { "Read \"" + hex + "\": 300 bytes, 0.9% usage", "Waiting for device...", "Applying firmware update. Do not power off or disconnect device." }, statuses.Take(3));
                 host.WaitFor(() => host.Get<Button>("buttonUpdateFirmware").Enabled, "Update enabled");
                 Assert.Equal(3, host.OnUi(() => host.Get<ProgressBar>("progressBar1").Value));
+                Assert.False(offThread, "the progress bar changed off the form's thread");
                 host.WaitFor(() => devices.Count > 1 && devices.Last() != "", "the device loaded again");
                 Assert.Equal(new[] { "", "Device Connected: " + Device.ControllerDevice.DeviceName }, devices.Distinct());
             }
