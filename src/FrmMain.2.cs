@@ -268,7 +268,7 @@ namespace USB2550HidTest.Forms
               // A firmware string that is not an integer throws here and is ignored, so no
               // restrictions are applied. The label below still shows the raw string.
               firmwareVersion = Convert.ToInt32(getStringValue(data));
-              enforcefirwareRestrictions(firmwareVersion);
+              ThreadSafe(delegate { enforcefirwareRestrictions(firmwareVersion); });
             }
             catch { }
 

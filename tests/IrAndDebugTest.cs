@@ -230,17 +230,24 @@ namespace MPControllerConfig.Tests
         {
             using (FormHost host = new FormHost(withDevice: false))
             {
+                GroupBox discrete = host.Get<GroupBox>("groupBoxDiscreteIR");
                 host.OnUi(() =>
                 {
                     host.Get<TabControl>("tabControlDescreteIR").SelectedTab = host.Get<TabPage>("tabPageIR");
                     host.Get<CheckBox>("checkBoxDescreteIR").Checked = true;
-                    GroupBox discrete = host.Get<GroupBox>("groupBoxDiscreteIR");
                     foreach (int version in new[] { 7, 0 })
                     {
                         FormHost.Call(host.Form, "enforcefirwareRestrictions", version);
                         Assert.True(discrete.Visible);
                     }
-                    FormHost.Call(host.Form, "enforcefirwareRestrictions", 6);
+                });
+                // The version reply is handled off the form's thread, as the reader's task does.
+                Thread changedOn = null;
+                discrete.VisibleChanged += (s, e) => changedOn = Thread.CurrentThread;
+                FormHost.Call(host.Form, "processData", DeviceJobsTest.Report(0xF8, (byte)'6'));
+                host.OnUi(() =>
+                {
+                    Assert.Same(Thread.CurrentThread, changedOn);
                     Assert.False(discrete.Visible || host.Get<Button>("buttonTestIR2").Visible);
                     Assert.False(host.Get<TabControl>("tabControlIR").TabPages.Contains(host.Get<TabPage>("tabPageIrOff")));
                 });
