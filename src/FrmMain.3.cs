@@ -668,9 +668,8 @@ namespace USB2550HidTest.Forms
                         {
                             irHexCmdatt = (byte)0xB9;
                             irCodeTypeAtt = (byte)0xB8;
-                            // The code-value message is built before the length and type are
-                            // parsed. A parse failure in this try therefore still sends the code,
-                            // with len or codetype left at 0.
+                            // A length that does not parse, or no code type chosen, goes on to
+                            // the outer catch, which tells the user, before any of this code is sent.
                             cmd = new CommandMessage(0xBA, System.Convert.ToByte(code.Length), (byte)1, (byte)0, data);
                             len = System.Convert.ToUInt16(textBoxIRlength.Text);
                             codetype = System.Convert.ToInt16(((IrCode)comboBoxCodeType.SelectedItem).CodeType);
@@ -679,7 +678,7 @@ namespace USB2550HidTest.Forms
                         }
                         catch
                         {
-
+                            throw;
                         }
                         break;
                     case 1:
@@ -694,7 +693,7 @@ namespace USB2550HidTest.Forms
                         }
                         catch
                         {
-
+                            throw;
                         }
                         break;
                  

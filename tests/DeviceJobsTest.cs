@@ -114,6 +114,23 @@ namespace MPControllerConfig.Tests
         }
 
         [Fact]
+        public void SaveTellsOfAnIRLengthThatIsNoNumberAndSendsNoneOfThatCode()
+        {
+            using (FormHost host = new FormHost())
+            {
+                host.WaitForLoad();
+                host.OnUi(() =>
+                {
+                    host.Get<TextBox>("textBoxIRlength").Text = "";
+                    host.Get<TextBox>("textBoxIRCode").Text = "1234";
+                });
+                host.Form.BeginInvoke(new Action(() => host.Click("buttonSave")));
+                Assert.Contains("Error saving IR data", FormHost.CloseMessageBox());
+                Assert.Equal(new object[] { (ushort)32, "20DF10EF" }, new object[] { host.Device.Codes[0].Length, string.Concat(host.Device.Codes[0].Value.Select(b => b.ToString("X2"))) });
+            }
+        }
+
+        [Fact]
         public void RefreshShowsAValueChangedOnTheDevice()
         {
             using (FormHost host = new FormHost())
