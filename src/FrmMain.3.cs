@@ -87,7 +87,7 @@ namespace USB2550HidTest.Forms
                 // index. For example, i=8 and i=12 both give AlarmNum 2. The division is already
                 // an integer division before Floor.
                 int AlarmNum = Convert.ToInt32(Math.Floor((double)(i / 8)) + 1);
-                int OnOff = i % 2;
+                int OnOff = (i / 4) % 2;
                 byte act = (byte)(data[i + 5]);
                 byte day = (byte)(data[i + 6]);
                 byte hour = (byte)(data[i + 7]);
