@@ -567,6 +567,11 @@ namespace USB2550HidTest.Forms
       catch (Exception ex)
       {
         Console.WriteLine("Error getting data. " + ex.Message);
+        ThreadSafe(delegate
+        {
+          labelStatus.Text = "";
+          pictureBoxDataAccess.Visible = false;
+        });
       }
     }
 
