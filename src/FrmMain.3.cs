@@ -669,7 +669,8 @@ namespace USB2550HidTest.Forms
                             irHexCmdatt = (byte)0xB9;
                             irCodeTypeAtt = (byte)0xB8;
                             // A length that does not parse, or no code type chosen, goes on to
-                            // the outer catch, which tells the user, before any of this code is sent.
+                            // the outer catch, which tells the user before any of this code is
+                            // sent.
                             cmd = new CommandMessage(0xBA, System.Convert.ToByte(code.Length), (byte)1, (byte)0, data);
                             len = System.Convert.ToUInt16(textBoxIRlength.Text);
                             codetype = System.Convert.ToInt16(((IrCode)comboBoxCodeType.SelectedItem).CodeType);
