@@ -124,9 +124,12 @@ namespace MPControllerConfig.Tests
                     host.Get<TextBox>("textBoxIRlength").Text = "";
                     host.Get<TextBox>("textBoxIRCode").Text = "1234";
                 });
-                host.Form.BeginInvoke(new Action(() => host.Click("buttonSave")));
+                IAsyncResult click = host.Form.BeginInvoke(new Action(() => host.Click("buttonSave")));
                 Assert.Contains("Error saving IR data", FormHost.CloseMessageBox());
+                host.Form.EndInvoke(click);
                 Assert.Equal(new object[] { (ushort)32, "20DF10EF" }, new object[] { host.Device.Codes[0].Length, string.Concat(host.Device.Codes[0].Value.Select(b => b.ToString("X2"))) });
+                // The refresh that Save starts ends before the form closes.
+                Thread.Sleep(6000);
             }
         }
 

@@ -23,8 +23,9 @@ namespace MPControllerConfig.Tests
             using (FormHost host = new FormHost())
             {
                 host.WaitForLoad();
-                host.Form.BeginInvoke(new Action(() => host.Click("buttonUpdateFirmware")));
+                IAsyncResult click = host.Form.BeginInvoke(new Action(() => host.Click("buttonUpdateFirmware")));
                 Assert.Contains("File does not exist or is invalid", FormHost.CloseMessageBox());
+                host.Form.EndInvoke(click);
                 List<string> statuses = new List<string>(), devices = new List<string>();
                 bool offThread = false;
                 host.OnUi(() =>

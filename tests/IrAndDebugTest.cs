@@ -211,7 +211,7 @@ namespace MPControllerConfig.Tests
         {
             using (FormHost host = new FormHost(withDevice: false))
             {
-                host.Form.BeginInvoke(new Action(() => host.Get<Button>("button2").PerformClick()));
+                IAsyncResult click = host.Form.BeginInvoke(new Action(() => host.Get<Button>("button2").PerformClick()));
                 AboutWindow about = null;
                 for (int i = 0; i < 100 && about == null; i++, Thread.Sleep(100))
                     about = Application.OpenForms.OfType<AboutWindow>().FirstOrDefault();
@@ -222,6 +222,7 @@ namespace MPControllerConfig.Tests
                     FormHost.Field<Button>(about, "buttonOK").PerformClick();
                 });
                 host.WaitFor(() => !Application.OpenForms.OfType<AboutWindow>().Any(), "the About window to close");
+                host.Form.EndInvoke(click);
             }
         }
 
