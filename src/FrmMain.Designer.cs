@@ -11,7 +11,7 @@ namespace USB2550HidTest.Forms
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.tabControlDescreteIR = new System.Windows.Forms.TabControl();
+            this.tabControlMain = new System.Windows.Forms.TabControl();
             this.tabPageSettings = new System.Windows.Forms.TabPage();
             this.tabPageIR = new System.Windows.Forms.TabPage();
             this.tabPageSchedule = new System.Windows.Forms.TabPage();
@@ -137,7 +137,7 @@ namespace USB2550HidTest.Forms
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.openFileDialog1 = new System.Windows.Forms.OpenFileDialog();
             this.timerClockRefresh = new System.Windows.Forms.Timer(this.components);
-            this.tabControlDescreteIR.SuspendLayout();
+            this.tabControlMain.SuspendLayout();
             this.tabPageSettings.SuspendLayout();
             this.tabPageIR.SuspendLayout();
             this.tabPageSchedule.SuspendLayout();
@@ -183,16 +183,16 @@ namespace USB2550HidTest.Forms
             this.groupBox21.SuspendLayout();
             this.SuspendLayout();
             // 
-            // tabControlDescreteIR
+            // tabControlMain
             // 
-            this.tabControlDescreteIR.Controls.Add(this.tabPageSettings);
-            this.tabControlDescreteIR.Controls.Add(this.tabPageIR);
-            this.tabControlDescreteIR.Controls.Add(this.tabPageSchedule);
-            this.tabControlDescreteIR.Controls.Add(this.tabPageFirmware);
-            this.tabControlDescreteIR.Controls.Add(this.tabPageDebug);
-            this.tabControlDescreteIR.Location = new System.Drawing.Point(8, 8);
-            this.tabControlDescreteIR.SelectedIndex = 0;
-            this.tabControlDescreteIR.Size = new System.Drawing.Size(644, 404);
+            this.tabControlMain.Controls.Add(this.tabPageSettings);
+            this.tabControlMain.Controls.Add(this.tabPageIR);
+            this.tabControlMain.Controls.Add(this.tabPageSchedule);
+            this.tabControlMain.Controls.Add(this.tabPageFirmware);
+            this.tabControlMain.Controls.Add(this.tabPageDebug);
+            this.tabControlMain.Location = new System.Drawing.Point(8, 8);
+            this.tabControlMain.SelectedIndex = 0;
+            this.tabControlMain.Size = new System.Drawing.Size(644, 404);
             // 
             // tabPageSettings
             // 
@@ -1053,7 +1053,7 @@ namespace USB2550HidTest.Forms
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.ClientSize = new System.Drawing.Size(660, 500);
-            this.Controls.Add(this.tabControlDescreteIR);
+            this.Controls.Add(this.tabControlMain);
             this.Controls.Add(this.buttonSave);
             this.Controls.Add(this.buttonRefresh);
             this.Controls.Add(this.buttonReset);
@@ -1132,7 +1132,7 @@ namespace USB2550HidTest.Forms
             this.tabPageSchedule.ResumeLayout(false);
             this.tabPageIR.ResumeLayout(false);
             this.tabPageSettings.ResumeLayout(false);
-            this.tabControlDescreteIR.ResumeLayout(false);
+            this.tabControlMain.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

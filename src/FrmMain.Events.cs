@@ -362,13 +362,13 @@ namespace USB2550HidTest.Forms
             // hides it and Ctrl+D acts as a toggle.
             if (show && !debugVisible)
             {
-                this.ThreadSafe(() => tabControlDescreteIR.TabPages.Add(this.tabPageDebug));
+                this.ThreadSafe(() => tabControlMain.TabPages.Add(this.tabPageDebug));
                 debugVisible = true;
             }
             else
             {
                 debugVisible = false;
-                this.ThreadSafe(() => tabControlDescreteIR.TabPages.Remove(this.tabPageDebug));
+                this.ThreadSafe(() => tabControlMain.TabPages.Remove(this.tabPageDebug));
             }
         }
 

@@ -130,7 +130,7 @@ namespace USB2550HidTest.Forms
         private System.Windows.Forms.ComboBox commandComboBox;
         private System.Windows.Forms.Button testCommandButton;
         private System.Windows.Forms.ComboBox comboBox1;
-        private System.Windows.Forms.TabControl tabControlDescreteIR;
+        private System.Windows.Forms.TabControl tabControlMain;
         private System.Windows.Forms.TabPage tabPageDebug;
         private System.Windows.Forms.TabPage tabPageSettings;
         private System.Windows.Forms.TabPage tabPageIR;

@@ -53,7 +53,7 @@ namespace MPControllerConfig.Tests
                     Assert.Equal("4.99v", host.Get<Label>("labelTVSenseValue").Text);
                     Assert.Equal("4.99v", host.Get<Label>("labelPCSenseValue").Text);
                     Assert.True(host.Get<Button>("buttonRefresh").Enabled && host.Get<Button>("buttonReset").Enabled && host.Get<Button>("buttonUpdateFirmware").Enabled);
-                    host.Get<TabControl>("tabControlDescreteIR").SelectedTab = host.Get<TabPage>("tabPageIR");
+                    host.Get<TabControl>("tabControlMain").SelectedTab = host.Get<TabPage>("tabPageIR");
                     Assert.True(host.Get<GroupBox>("groupBoxDiscreteIR").Visible);
                 });
             }

@@ -126,7 +126,7 @@ namespace MPControllerConfig.Tests
             {
                 host.OnUi(() =>
                 {
-                    host.Get<TabControl>("tabControlDescreteIR").SelectedTab = host.Get<TabPage>("tabPageIR");
+                    host.Get<TabControl>("tabControlMain").SelectedTab = host.Get<TabPage>("tabPageIR");
                     CheckBox discrete = host.Get<CheckBox>("checkBoxDescreteIR");
                     TabControl codes = host.Get<TabControl>("tabControlIR");
                     foreach (bool on in new[] { true, false })
@@ -157,7 +157,7 @@ namespace MPControllerConfig.Tests
             using (FormHost host = new FormHost())
             {
                 host.WaitForLoad();
-                Func<bool> shown = () => host.Get<TabControl>("tabControlDescreteIR").TabPages.Contains(host.Get<TabPage>("tabPageDebug"));
+                Func<bool> shown = () => host.Get<TabControl>("tabControlMain").TabPages.Contains(host.Get<TabPage>("tabPageDebug"));
                 PressCtrl(host, Keys.D);
                 Assert.True(host.OnUi(shown));
                 host.OnUi(() => host.Get<Label>("labelSW").Text = "");
@@ -234,7 +234,7 @@ namespace MPControllerConfig.Tests
                 GroupBox discrete = host.Get<GroupBox>("groupBoxDiscreteIR");
                 host.OnUi(() =>
                 {
-                    host.Get<TabControl>("tabControlDescreteIR").SelectedTab = host.Get<TabPage>("tabPageIR");
+                    host.Get<TabControl>("tabControlMain").SelectedTab = host.Get<TabPage>("tabPageIR");
                     host.Get<CheckBox>("checkBoxDescreteIR").Checked = true;
                     foreach (int version in new[] { 7, 0 })
                     {

@@ -16,7 +16,7 @@ namespace MPControllerConfig.Tests
                 host.OnUi(() =>
                 {
                     Assert.True(host.Get<bool>("isloaded"));
-                    Assert.DoesNotContain(host.Get<TabPage>("tabPageDebug"), host.Get<TabControl>("tabControlDescreteIR").TabPages.Cast<TabPage>());
+                    Assert.DoesNotContain(host.Get<TabPage>("tabPageDebug"), host.Get<TabControl>("tabControlMain").TabPages.Cast<TabPage>());
                     foreach (string button in new[] { "buttonSave", "buttonRefresh", "buttonReset", "buttonUpdateFirmware" })
                         Assert.False(host.Get<Button>(button).Enabled, button);
                 });
