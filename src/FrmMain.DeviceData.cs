@@ -228,39 +228,39 @@ namespace USB2550HidTest.Forms
         // throws and ends up in the catch below.
         switch (data[1])       // the second byte of the data should contain the command id
         {
-          case 0xF0:       // Return status
+          case GET_STATUS:       // Return status
             getStatus(data);
             knownData = true;
             break;
 
-          case 0xEC:       // Return TV sense value
+          case GET_TVPOWERVAL:       // Return TV sense value
             int tvval = getUIntValue(data);
             ThreadSafe(delegate
             {
               // Shows two decimals by truncating, not rounding: 512 * 0.004887 = 2.502144, times
               // 100 = 250.2144, truncated to 250, divided by 100 gives 2.5, displayed as "2.5v".
-              labelTVSenseValue.Text = Math.Truncate(tvval * 0.004887m * 100) / 100 + "v";
+              labelTVSenseValue.Text = Math.Truncate(tvval * analogVoltageRatio * 100) / 100 + "v";
             });
 
-            AppendText("TV Power Value: " + Math.Truncate(tvval * 0.004887m * 100) / 100 + "v");
+            AppendText("TV Power Value: " + Math.Truncate(tvval * analogVoltageRatio * 100) / 100 + "v");
             knownData = true;
 
             break;
 
-          case 0xED:       // Return PC sense value
+          case GET_PCPOWERVAL:       // Return PC sense value
             int pcval = getUIntValue(data);
             ThreadSafe(delegate
             {
-              labelPCSenseValue.Text = Math.Truncate(pcval * 0.004887m * 100) / 100 + "v";
+              labelPCSenseValue.Text = Math.Truncate(pcval * analogVoltageRatio * 100) / 100 + "v";
 
             });
 
-            AppendText("PC Power Value: " + Math.Truncate(pcval * 0.004887m * 100) / 100 + "v");
+            AppendText("PC Power Value: " + Math.Truncate(pcval * analogVoltageRatio * 100) / 100 + "v");
             knownData = true;
 
             break;
 
-          case 0xF8:       // Return SW Version
+          case GET_SWVER:       // Return SW Version
             Console.WriteLine("Firmware Version");
 
             try
@@ -280,7 +280,7 @@ namespace USB2550HidTest.Forms
             knownData = true;
             break;
 
-          case 0xF9:       // Return Device Name
+          case GET_DEVICE:       // Return Device Name
             Console.WriteLine("Device");
             ThreadSafe(delegate
             {
@@ -327,65 +327,65 @@ namespace USB2550HidTest.Forms
             });
 
             break;
-          case 0xBE:      // Return Relay1 Activated
+          case ACTIVATE_REALAY1:      // Return Relay1 Activated
             knownData = true;
             AppendText("Activating Relay 1!");
             break;
-          case 0xBF:      // Return Relay2 Activated
+          case ACTIVATE_REALAY2:      // Return Relay2 Activated
             knownData = true;
             AppendText("Activating Relay 2!");
             break;
-          case 0xF6:      // Return IR Passthrough
+          case REC_IRCODEVALUE:      // Return IR Passthrough
             string irPassthrough = getHexValue(data);
             AppendText("Recieved IR Passthrough: " + irPassthrough);
             knownData = true;
             break;
-          case 0xF1:      // Return TV Off
+          case TURNTVOFF:      // Return TV Off
             knownData = true;
             AppendText("Turning TV OFF!");
             break;
-          case 0xF2:
+          case TURNTVON:
             knownData = true;
             AppendText("Turning TV ON!");
             break;
-          case 0xF3:
+          case TURNPCOFF:
             knownData = true;
             AppendText("Turning PC OFF!");
             break;
-          case 0xF4:
+          case TURNPCON:
             knownData = true;
             AppendText("Turining PC ON!");
             break;
-          case 0xF5:
+          case SENDING_IR:
             knownData = true;
             AppendText("Sending IR code!");
             break;
-          case 0xBC:     // return device motion detect
+          case EXTMOTION_DETECT:     // return device motion detect
             knownData = true;
             AppendText("External Motion Detected!");
             break;
-          case 0xBB:
+          case MOTION_DETECT:
             knownData = true;
             AppendText("Motion Detected!");
             break;
-          case 0xBD:
+          case IRLEARNED:
             knownData = true;
             AppendText("IR Code Learned!");
             refreshIRData();
             break;
           // knownData stays false for both alarm notices, so the packet is also dumped as hex
           // after the message.
-          case 0xB0:       // On alarm triggered
+          case ON_ALARM:       // On alarm triggered
             AppendText("ON ALARM triggered!");
             break;
-          case 0xB1:       // Off alarm triggered
+          case OFF_ALARM:       // Off alarm triggered
             AppendText("OFF ALARM triggered!");
             break;
-          case 0xE8:       // Return Time
+          case GET_TIME:       // Return Time
             getClockFromDevice(data);
             knownData = true;
             break;
-          case 0xEA: // Return Alarms
+          case GET_ALARMS: // Return Alarms
 
             // Dumps the raw alarm packet to the console before it is parsed.
             for (int x = 0; x < data.Length; x++)
@@ -398,11 +398,11 @@ namespace USB2550HidTest.Forms
             knownData = true;
             break;
 
-          case 0xE1:       // Return Raw IR code
+          case GET_RAWCODE:       // Return Raw IR code
             recRawCodePacket(data);
             knownData = true;
             break;
-          case 0xE2:       // Return IR code type
+          case GET_CODETYPE:       // Return IR code type
             int irtype = getIntValue(data);
 
             // Selects the item whose CodeType matches the reply. If nothing matches, the current
@@ -420,7 +420,7 @@ namespace USB2550HidTest.Forms
 
             knownData = true;
             break;
-          case 0xE3:       // Return IR code length
+          case GET_CODELEN:       // Return IR code length
             int iLength = getUIntValue(data);
             ThreadSafe(delegate
             {
@@ -428,7 +428,7 @@ namespace USB2550HidTest.Forms
             });
             knownData = true;
             break;
-          case 0xE4:       // Return IR code value
+          case GET_CODEVALUE:       // Return IR code value
             string val = getHexValue(data);
             ThreadSafe(delegate
             {
@@ -436,7 +436,7 @@ namespace USB2550HidTest.Forms
             });
             knownData = true;
             break;
-          case 0xE5:       // Return Run Mode
+          case GET_MODE:       // Return Run Mode
             // Only 0, 1 and 2 are mapped. Any other value clears the label.
             currentRunmode = getUIntValue(data);
             switch (currentRunmode)
@@ -470,18 +470,18 @@ namespace USB2550HidTest.Forms
 
             knownData = true;
             break;
-          case 0xFB:       // Return Settings
+          case GET_SETTINGS:       // Return Settings
             this.AppendText("Getting Settings From Device.");
             getSettingsFromDevice(data);
             knownData = true;
             break;
-          case 0xE6:       // Unused
+          case TEST_POWER1:       // Unused
             knownData = false;
             break;
-          case 0xE7:       // Unused
+          case TEST_POWER2:       // Unused
             knownData = false;
             break;
-          case 0xE9:       // Unused
+          case SET_TIME:       // Unused
             knownData = false;
             break;
           case 0xEB:       // Unused
@@ -490,26 +490,26 @@ namespace USB2550HidTest.Forms
           case 0xEE:
             knownData = false;
             break;
-          case 0xEF:
+          case TEST_DPOWER1:
             knownData = false;
             break;
           case 0xF7:
             knownData = false;
             break;
-          case 0xFA:
+          case SET_ALARMS:
             knownData = false;
             break;
-          // Case order does not matter in C#, so the 0xA5 to 0xA8 cases after default are still
-          // matched.
+          // Case order does not matter in C#, so the GET_RAWCODE2 to GET_CODEVALUE2 cases after
+          // default are still matched.
           default:
             knownData = false;
             break;
 
-          case 0xA5:       // Return Raw IR2 code
+          case GET_RAWCODE2:       // Return Raw IR2 code
             recRawCodePacket2(data);
             knownData = true;
             break;
-          case 0xA6:       // Return IR2 code type
+          case GET_CODETYPE2:       // Return IR2 code type
             int irtype2 = getIntValue(data);
 
             foreach (IrCode codetype in comboBoxCodeType2.Items)
@@ -525,7 +525,7 @@ namespace USB2550HidTest.Forms
 
             knownData = true;
             break;
-          case 0xA7:       // Return IR2 code length
+          case GET_CODELEN2:       // Return IR2 code length
             int iLength2 = getUIntValue(data);
             ThreadSafe(delegate
             {
@@ -534,7 +534,7 @@ namespace USB2550HidTest.Forms
 
             knownData = true;
             break;
-          case 0xA8:       // Return IR2 code value
+          case GET_CODEVALUE2:       // Return IR2 code value
             string val2 = getHexValue(data);
             ThreadSafe(delegate
             {

@@ -211,7 +211,7 @@ namespace USB2550HidTest.Forms
 
         private void rebootDevice()
         {
-            CommandMessage message = new CommandMessage(170);
+            CommandMessage message = new CommandMessage(REBOOT_CMD);
 
             Device.SendMessage(message);
         }
@@ -220,7 +220,7 @@ namespace USB2550HidTest.Forms
         private void buttonReset_Click(object sender, EventArgs e)
         {
            
-            CommandMessage setDefaults = new CommandMessage(209);
+            CommandMessage setDefaults = new CommandMessage(RESETTODEFAULTS);
 
            Device.SendMessage(setDefaults);
 
@@ -420,36 +420,36 @@ namespace USB2550HidTest.Forms
 
         private void FrmMain_KeyDown(object sender, KeyEventArgs e)
         {
-            if ((int)e.KeyCode == 17) // ctrl is pressed
+            if (e.KeyCode == Keys.ControlKey) // ctrl is pressed
             {
                 ctrlpressed = true;
             }
-            else if ((int)e.KeyCode == (int)'D')
+            else if (e.KeyCode == Keys.D)
             {
                 if (ctrlpressed)
                 {
                     showDebug(true);
                 }
             }
-            else if ((int)e.KeyCode == (int)'T')
+            else if (e.KeyCode == Keys.T)
             {
                 if (ctrlpressed)
                 {
-                    sendCommand(230, 0);
+                    sendCommand(TEST_POWER1, 0);
                 }
             }
-            else if ((int)e.KeyCode == (int)'Y')
+            else if (e.KeyCode == Keys.Y)
             {
                 if (ctrlpressed)
                 {
-                    sendCommand(239, 0);
+                    sendCommand(TEST_DPOWER1, 0);
                 }
             }
         }
 
         private void FrmMain_KeyUp(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 17) // ctrl is released
+            if (e.KeyValue == (int)Keys.ControlKey) // ctrl is released
             {
                 ctrlpressed = false;
             }
@@ -466,7 +466,7 @@ namespace USB2550HidTest.Forms
                     connected = Device.Connect();
                     if (!this.checkBoxDebugMonitor.Checked)
                     {
-                        sendCommand(182, 2); // start/restart run mode 
+                        sendCommand(SET_MODE, 2); // start/restart run mode 
                     }
                 }
 
@@ -476,22 +476,22 @@ namespace USB2550HidTest.Forms
                 {
                     if (!this.checkBoxDebugMonitor.Checked)
                     {
-                        sendCommand(182, 2);
+                        sendCommand(SET_MODE, 2);
                     }
                     refreshData();
                 }
-                sendCommand(229, 0);
+                sendCommand(GET_MODE, 0);
                 // Run mode is sent again whenever the device reports mode 0 and the debug monitor
                 // is off.
                 if ((currentRunmode == 0) && (!this.checkBoxDebugMonitor.Checked))
                 {
-                    sendCommand(182, 2);
+                    sendCommand(SET_MODE, 2);
                 }
-                sendCommand(237, 0);
+                sendCommand(GET_PCPOWERVAL, 0);
 
-                sendCommand(236, 0);
-                sendCommand(240, 0);
-                sendCommand(232, 0);
+                sendCommand(GET_TVPOWERVAL, 0);
+                sendCommand(GET_STATUS, 0);
+                sendCommand(GET_TIME, 0);
             }
             catch { }
         }
@@ -513,7 +513,7 @@ namespace USB2550HidTest.Forms
             data[4] = (byte)(time.Minute);
             data[5] = (byte)(time.Second);
 
-            CommandMessage message = new CommandMessage(233, 6, 1, 0, data);
+            CommandMessage message = new CommandMessage(SET_TIME, 6, 1, 0, data);
            
             Device.SendMessage(message);
 
@@ -653,29 +653,29 @@ namespace USB2550HidTest.Forms
         {
             if (this.checkBoxDebugMonitor.Checked)
             {
-                sendCommand(182, 0);
+                sendCommand(SET_MODE, 0);
             }
             else
             {
-                sendCommand(182, 2);
+                sendCommand(SET_MODE, 2);
             }
         }
 
         private void FrmMain_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Sent on a background thread, so it may not reach the device before the form is gone.
-            sendCommand(182, 0); // stop run mode
+            sendCommand(SET_MODE, 0); // stop run mode
         }
 
         private void buttonTestIR_Click(object sender, EventArgs e)
         {
-            sendCommand(230, 0);
+            sendCommand(TEST_POWER1, 0);
 
         }
 
         private void buttonLearnIR_Click(object sender, EventArgs e)
         {
-            sendCommand(182, 1);
+            sendCommand(SET_MODE, 1);
         }
 
         private void tabPageDebug_Click(object sender, EventArgs e)
@@ -684,7 +684,7 @@ namespace USB2550HidTest.Forms
 
         private void buttonTestIR2_Click(object sender, EventArgs e)
         {
-            sendCommand(239, 0);
+            sendCommand(TEST_DPOWER1, 0);
         }
 
         private void comboBoxCodeType2_SelectedIndexChanged(object sender, EventArgs e)

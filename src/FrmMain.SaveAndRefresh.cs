@@ -529,7 +529,7 @@ namespace USB2550HidTest.Forms
                 }
                 else if (cmdName.Contains("SET_SETTINGS"))
                 {
-                    CommandMessage settingsCmd = new CommandMessage(0xFC, 32, 1, 0, getSettings());
+                    CommandMessage settingsCmd = new CommandMessage(SET_SETTINGS, 32, 1, 0, getSettings());
                     Device.SendMessage(settingsCmd);
                 }
 
@@ -580,14 +580,14 @@ namespace USB2550HidTest.Forms
 
                 if (!checkBoxDebugMonitor.Checked)
                 {
-                    sendCommand(182, 2);
+                    sendCommand(SET_MODE, 2);
                 }
 
-                CommandMessage cmd = new CommandMessage(0xFC, 32, 1, 0, getSettings());
+                CommandMessage cmd = new CommandMessage(SET_SETTINGS, 32, 1, 0, getSettings());
                 Device.SendMessage(cmd);
                 // Alarms go out with length 0x38, the 56 bytes built by getAlarmSettings. The 100
                 // ms pause follows the settings and alarm messages.
-                CommandMessage cmd2 = new CommandMessage(0xFA, 0x38, 1, 0, getAlarmSettings());
+                CommandMessage cmd2 = new CommandMessage(SET_ALARMS, 0x38, 1, 0, getAlarmSettings());
                 Device.SendMessage(cmd2);
                 Thread.Sleep(100);
 
@@ -659,19 +659,19 @@ namespace USB2550HidTest.Forms
                 byte irHexCmdatt = (byte)0x00;
                 byte irCodeTypeAtt = (byte)0x00;
 
-                // Code 0 uses 0xBA, 0xB9 and 0xB8. Code 1 uses 0xA4, 0xA3 and 0xA2. Any other
-                // number sends 0x00 messages with attribute bytes of 0.
+                // Code 0 uses SET_CODEVALUE, SET_CODELEN and SET_CODETYPE. Code 1 uses the same
+                // three of code 2. Any other number sends 0x00 messages with attribute bytes of 0.
                 switch (codenum)
                 {
                     case 0:
                         try
                         {
-                            irHexCmdatt = (byte)0xB9;
-                            irCodeTypeAtt = (byte)0xB8;
+                            irHexCmdatt = SET_CODELEN;
+                            irCodeTypeAtt = SET_CODETYPE;
                             // A length that does not parse, or no code type chosen, goes on to
                             // the outer catch, which tells the user before any of this code is
                             // sent.
-                            cmd = new CommandMessage(0xBA, System.Convert.ToByte(code.Length), (byte)1, (byte)0, data);
+                            cmd = new CommandMessage(SET_CODEVALUE, System.Convert.ToByte(code.Length), (byte)1, (byte)0, data);
                             len = System.Convert.ToUInt16(textBoxIRlength.Text);
                             codetype = System.Convert.ToInt16(((IrCode)comboBoxCodeType.SelectedItem).CodeType);
 
@@ -686,9 +686,9 @@ namespace USB2550HidTest.Forms
 
                         try
                         {
-                            irHexCmdatt = (byte)0xA3;
-                            irCodeTypeAtt = (byte)0xA2;
-                            cmd = new CommandMessage(0xA4, System.Convert.ToByte(code.Length), (byte)1, (byte)0, data);
+                            irHexCmdatt = SET_CODELEN2;
+                            irCodeTypeAtt = SET_CODETYPE2;
+                            cmd = new CommandMessage(SET_CODEVALUE2, System.Convert.ToByte(code.Length), (byte)1, (byte)0, data);
                             len = System.Convert.ToUInt16(textBoxRawLength2.Text);
                             codetype = System.Convert.ToInt16(((IrCode)comboBoxCodeType2.SelectedItem).CodeType);
                         }
@@ -791,11 +791,11 @@ namespace USB2550HidTest.Forms
                 switch (num)
                 {
                     case 0:
-                        rawcmdatt = (byte)0xB7;
+                        rawcmdatt = SET_RAWCODE;
                         codestr = this.textBoxIRrawcode.Text;
                         break;
                     case 1:
-                        rawcmdatt = (byte)0xA1;
+                        rawcmdatt = SET_RAWCODE2;
                         codestr = this.textBoxRawIR2.Text;
                         break;
                   
@@ -959,32 +959,32 @@ namespace USB2550HidTest.Forms
 
         private void refreshIRDataProcess()
         {
-            CommandMessage cmd2 = new CommandMessage(0xE3);
+            CommandMessage cmd2 = new CommandMessage(GET_CODELEN);
             Device.SendMessage(cmd2);
 
             // Requests are spaced 200 ms apart, matching refreshDataProcess.
             Thread.Sleep(200);
-            cmd2 = new CommandMessage(0xE2);
+            cmd2 = new CommandMessage(GET_CODETYPE);
             Device.SendMessage(cmd2);
             Thread.Sleep(200);
 
-            cmd2 = new CommandMessage(0xE4);
+            cmd2 = new CommandMessage(GET_CODEVALUE);
             Device.SendMessage(cmd2);
             Thread.Sleep(200);
-            cmd2 = new CommandMessage(0xA7);
-            Device.SendMessage(cmd2);
-            Thread.Sleep(200);
-
-            cmd2 = new CommandMessage(0xA6);
-            Device.SendMessage(cmd2);
-            Thread.Sleep(200);
-            cmd2 = new CommandMessage(0xA8);
+            cmd2 = new CommandMessage(GET_CODELEN2);
             Device.SendMessage(cmd2);
             Thread.Sleep(200);
 
+            cmd2 = new CommandMessage(GET_CODETYPE2);
+            Device.SendMessage(cmd2);
+            Thread.Sleep(200);
+            cmd2 = new CommandMessage(GET_CODEVALUE2);
+            Device.SendMessage(cmd2);
+            Thread.Sleep(200);
 
-            // Same buffer reset as refreshDataProcess, except both buffers are reset before 0xE1
-            // is sent.
+
+            // Same buffer reset as refreshDataProcess, except both buffers are reset before
+            // GET_RAWCODE is sent.
             rawCodes = new List<ushort>();
             rawCodes2 = new List<ushort>();
             for (int i = 0; i < RAWBUFF * 2; i++)
@@ -999,14 +999,14 @@ namespace USB2550HidTest.Forms
 
 
 
-            cmd2 = new CommandMessage(0xE1);
+            cmd2 = new CommandMessage(GET_RAWCODE);
             Device.SendMessage(cmd2);
             Thread.Sleep(2000);
 
 
 
 
-            cmd2 = new CommandMessage(0xA5);
+            cmd2 = new CommandMessage(GET_RAWCODE2);
             Device.SendMessage(cmd2);
 
 
@@ -1033,41 +1033,42 @@ namespace USB2550HidTest.Forms
 
                     if (!checkBoxDebugMonitor.Checked)
                     {
-                        sendCommand(182, 2);
+                        sendCommand(SET_MODE, 2);
                     }
-                    CommandMessage cmd2 = new CommandMessage(0xFB);
+                    CommandMessage cmd2 = new CommandMessage(GET_SETTINGS);
                     Device.SendMessage(cmd2);
 
                     Thread.Sleep(200);
-                    cmd2 = new CommandMessage(0xEA);
+                    cmd2 = new CommandMessage(GET_ALARMS);
                     Device.SendMessage(cmd2);
 
                     Thread.Sleep(200);
 
-                    cmd2 = new CommandMessage(0xE3);
+                    cmd2 = new CommandMessage(GET_CODELEN);
                     Device.SendMessage(cmd2);
                     Thread.Sleep(200);
-                    cmd2 = new CommandMessage(0xE2);
-                    Device.SendMessage(cmd2);
-                    Thread.Sleep(200);
-
-                    cmd2 = new CommandMessage(0xE4);
-                    Device.SendMessage(cmd2);
-                    Thread.Sleep(200);
-                    cmd2 = new CommandMessage(0xA7);
+                    cmd2 = new CommandMessage(GET_CODETYPE);
                     Device.SendMessage(cmd2);
                     Thread.Sleep(200);
 
-                    cmd2 = new CommandMessage(0xA6);
+                    cmd2 = new CommandMessage(GET_CODEVALUE);
                     Device.SendMessage(cmd2);
                     Thread.Sleep(200);
-                    cmd2 = new CommandMessage(0xA8);
+                    cmd2 = new CommandMessage(GET_CODELEN2);
+                    Device.SendMessage(cmd2);
+                    Thread.Sleep(200);
+
+                    cmd2 = new CommandMessage(GET_CODETYPE2);
+                    Device.SendMessage(cmd2);
+                    Thread.Sleep(200);
+                    cmd2 = new CommandMessage(GET_CODEVALUE2);
                     Device.SendMessage(cmd2);
                     Thread.Sleep(200);
 
 
-                    // Each raw buffer is reset to RAWBUFF * 2 zeros just before its request (0xE1
-                    // or 0xA5) is sent. The 2 s wait after 0xE1 is ten times the usual 200 ms gap.
+                    // Each raw buffer is reset to RAWBUFF * 2 zeros just before its request
+                    // (GET_RAWCODE or GET_RAWCODE2) is sent. The 2 s wait after GET_RAWCODE is ten times
+                    // the usual 200 ms gap.
                     rawCodes = new List<ushort>();
 
                     for (int i = 0; i < RAWBUFF * 2; i++)
@@ -1077,7 +1078,7 @@ namespace USB2550HidTest.Forms
 
 
 
-                    cmd2 = new CommandMessage(0xE1);
+                    cmd2 = new CommandMessage(GET_RAWCODE);
                     Device.SendMessage(cmd2);
                     Thread.Sleep(2000);
 
@@ -1088,26 +1089,26 @@ namespace USB2550HidTest.Forms
                         rawCodes2.Add(0);
                     }
 
-                    cmd2 = new CommandMessage(0xA5);
+                    cmd2 = new CommandMessage(GET_RAWCODE2);
                     Device.SendMessage(cmd2);
                     Thread.Sleep(200);
-                    cmd2 = new CommandMessage(0xF8);
+                    cmd2 = new CommandMessage(GET_SWVER);
                     Device.SendMessage(cmd2);
                     Thread.Sleep(200);
-                    cmd2 = new CommandMessage(0xF9);
+                    cmd2 = new CommandMessage(GET_DEVICE);
                     Device.SendMessage(cmd2);
                     Thread.Sleep(200);
-                    cmd2 = new CommandMessage(0xE8);
+                    cmd2 = new CommandMessage(GET_TIME);
                     Device.SendMessage(cmd2);
                     Thread.Sleep(200);
 
-                    sendCommand(237, 0);
+                    sendCommand(GET_PCPOWERVAL, 0);
                     Thread.Sleep(200);
 
-                    sendCommand(236, 0);
+                    sendCommand(GET_TVPOWERVAL, 0);
                     Thread.Sleep(200);
 
-                    sendCommand(229, 0);
+                    sendCommand(GET_MODE, 0);
                     Thread.Sleep(200);
 
                     ThreadSafe(delegate ()
