@@ -246,8 +246,6 @@ namespace USB2550HidTest.Forms
         {
             try
             {
-            CommandMessage message = new CommandMessage(command);
-           
             byte[] data = new byte[60];
             byte[] temp = new byte[2];
             // The value goes big-endian into the first two payload bytes, and the rest stay zero.
@@ -268,7 +266,7 @@ namespace USB2550HidTest.Forms
             
                 // The second argument equals the number of meaningful payload bytes: 2 here and 6
                 // for the clock.
-                message = new CommandMessage(message.Command, (byte)2, (byte)1, (byte)0, data);
+                CommandMessage message = new CommandMessage(command, 2, 1, 0, data);
                 Device.SendMessage(message);
             }
             catch { }
@@ -320,8 +318,7 @@ namespace USB2550HidTest.Forms
         
         private void buttonUpdateFirmware_Click(object sender, EventArgs e)
         {
-            bool valid = false;
-            valid = File.Exists(openFileDialog1.FileName);
+            bool valid = File.Exists(openFileDialog1.FileName);
             if (valid)
             {
                 try

@@ -45,26 +45,26 @@ namespace USB2550HidTest.Forms
                 {
                     // Convert.ToByte throws OverflowException for values above 255 or below 0. A
                     // missing second entry throws IndexOutOfRange. Either one lands in the catch.
-                    data[((i) * 8) + 0] = Convert.ToByte(alarms[i][0].Active);
-                    data[((i) * 8) + 1] = Convert.ToByte(alarms[i][0].DayOfWeek);
-                    data[((i) * 8) + 2] = Convert.ToByte(alarms[i][0].Hour);
-                    data[((i) * 8) + 3] = Convert.ToByte(alarms[i][0].Minute);
-                    data[((i) * 8) + 4] = Convert.ToByte(alarms[i][1].Active);
-                    data[((i) * 8) + 5] = Convert.ToByte(alarms[i][1].DayOfWeek);
-                    data[((i) * 8) + 6] = Convert.ToByte(alarms[i][1].Hour);
-                    data[((i) * 8) + 7] = Convert.ToByte(alarms[i][1].Minute);
+                    data[i * 8 + 0] = Convert.ToByte(alarms[i][0].Active);
+                    data[i * 8 + 1] = Convert.ToByte(alarms[i][0].DayOfWeek);
+                    data[i * 8 + 2] = Convert.ToByte(alarms[i][0].Hour);
+                    data[i * 8 + 3] = Convert.ToByte(alarms[i][0].Minute);
+                    data[i * 8 + 4] = Convert.ToByte(alarms[i][1].Active);
+                    data[i * 8 + 5] = Convert.ToByte(alarms[i][1].DayOfWeek);
+                    data[i * 8 + 6] = Convert.ToByte(alarms[i][1].Hour);
+                    data[i * 8 + 7] = Convert.ToByte(alarms[i][1].Minute);
                 }
                 catch
                 {
                     // Byte 0 is not cleared here, so it keeps whatever was written before the
                     // exception: either the Active flag or the initial zero.
-                    data[((i) * 8) + 1] = (byte)(0);
-                    data[((i) * 8) + 2] = (byte)(0);
-                    data[((i) * 8) + 3] = (byte)(0);
-                    data[((i) * 8) + 4] = (byte)(0);
-                    data[((i) * 8) + 5] = (byte)(0);
-                    data[((i) * 8) + 6] = (byte)(0);
-                    data[((i) * 8) + 7] = (byte)(0);
+                    data[i * 8 + 1] = 0;
+                    data[i * 8 + 2] = 0;
+                    data[i * 8 + 3] = 0;
+                    data[i * 8 + 4] = 0;
+                    data[i * 8 + 5] = 0;
+                    data[i * 8 + 6] = 0;
+                    data[i * 8 + 7] = 0;
                 }
 
             }
@@ -84,14 +84,13 @@ namespace USB2550HidTest.Forms
             for (int i = 0; i < max; i += 4)
             {
                 // Records are 4 bytes and each alarm has two of them, so i/8 gives the alarm
-                // index. For example, i=8 and i=12 both give AlarmNum 2. The division is already
-                // an integer division before Floor.
-                int AlarmNum = Convert.ToInt32(Math.Floor((double)(i / 8)) + 1);
+                // index. For example, i=8 and i=12 both give AlarmNum 2.
+                int AlarmNum = i / 8 + 1;
                 int OnOff = (i / 4) % 2;
-                byte act = (byte)(data[i + 5]);
-                byte day = (byte)(data[i + 6]);
-                byte hour = (byte)(data[i + 7]);
-                byte min = (byte)(data[i + 8]);
+                byte act = data[i + 5];
+                byte day = data[i + 6];
+                byte hour = data[i + 7];
+                byte min = data[i + 8];
                 alarmData alm = new alarmData(AlarmNum, OnOff, Convert.ToBoolean(act), Convert.ToInt32(day), Convert.ToInt32(hour), Convert.ToInt32(min));
                 alarms.Add(alm);
             }
@@ -174,7 +173,7 @@ namespace USB2550HidTest.Forms
                 retVal += (char)(data[i + 5]);
 
             }
-            Console.WriteLine("Recieved value : " + retVal.ToString());
+            Console.WriteLine("Recieved value : " + retVal);
             return retVal;
         }
 
@@ -191,7 +190,7 @@ namespace USB2550HidTest.Forms
                 retVal += data[i + 5].ToString("X2");
 
             }
-            Console.WriteLine("Recieved value : " + retVal.ToString());
+            Console.WriteLine("Recieved value : " + retVal);
             return retVal;
 
 
@@ -201,30 +200,24 @@ namespace USB2550HidTest.Forms
         {
 
 
-            int retVal = 0;
-
             // The two payload bytes arrive high byte first at data[5]. Swapping them into the
             // array suits BitConverter on a little-endian machine such as x86 Windows, where the
             // first element is the low byte. For example, data[5]=0x01 and data[6]=0x2C give
             // 0x012C = 300, and 0xFF,0xFE gives -2.
             short s = System.BitConverter.ToInt16(new byte[] { data[6], data[5] }, 0);
             Console.WriteLine("Recieved value : " + s.ToString());
-            retVal = Convert.ToInt32(s);
-            return retVal;
+            return s;
         }
 
         private int getUIntValue(byte[] data)
         {
 
 
-            int retVal = 0;
-
             // The same high-first byte order as getIntValue, read unsigned, so 0xFF,0xFE gives
             // 65534 instead of -2.
             ushort ur = System.BitConverter.ToUInt16(new byte[] { data[6], data[5] }, 0);
             Console.WriteLine("Recieved value : " + ur.ToString());
-            retVal = Convert.ToInt32(ur);
-            return retVal;
+            return ur;
         }
 
         private void AppendText(string p)
@@ -401,11 +394,11 @@ namespace USB2550HidTest.Forms
                         }
                         else
                         {
-                            data[i] = (byte)(0x00);
+                            data[i] = 0x00;
                         }
                     }
 
-                    cmd = new CommandMessage(cmd.Command, System.Convert.ToByte(strArray.Length), (byte)1, (byte)0, data);
+                    cmd = new CommandMessage(cmd.Command, System.Convert.ToByte(strArray.Length), 1, 0, data);
                 }
                 else if (cmdName.Contains("SET_RAWCODE"))
                 {
@@ -422,8 +415,6 @@ namespace USB2550HidTest.Forms
                 {
                     ushort code = Convert.ToUInt16(((IrCode)comboBoxCodeType.SelectedItem).CodeType);
                     byte[] retVal = new byte[2];
-                    retVal[0] = 0x00;
-                    retVal[1] = 0x00;
                     // Two bytes, high byte first. For example, 0x0104 becomes data[0]=0x01 and
                     // data[1]=0x04. The length argument of 2 matches.
                     retVal[0] = (byte)(code >> 8);
@@ -436,12 +427,12 @@ namespace USB2550HidTest.Forms
                         }
                         else
                         {
-                            data[i] = (byte)(0x00);
+                            data[i] = 0x00;
                         }
                     }
 
 
-                    cmd = new CommandMessage(cmd.Command, (byte)(2), (byte)1, (byte)0, data);
+                    cmd = new CommandMessage(cmd.Command, 2, 1, 0, data);
                 }
                 else if (cmdName.Contains("SET_CODELEN"))
                 {
@@ -449,8 +440,6 @@ namespace USB2550HidTest.Forms
                     // text or values above 65535, and nothing here catches it.
                     ushort code = Convert.ToUInt16(textBoxIRlength.Text);
                     byte[] retVal = new byte[2];
-                    retVal[0] = 0x00;
-                    retVal[1] = 0x00;
                     retVal[0] = (byte)(code >> 8);
                     retVal[1] = (byte)(code);
                     for (int i = 0; i < 60; i++)
@@ -461,12 +450,12 @@ namespace USB2550HidTest.Forms
                         }
                         else
                         {
-                            data[i] = (byte)(0x00);
+                            data[i] = 0x00;
                         }
                     }
 
 
-                    cmd = new CommandMessage(cmd.Command, (byte)(2), (byte)1, (byte)0, data);
+                    cmd = new CommandMessage(cmd.Command, 2, 1, 0, data);
                 }
                 else if (cmdName.Contains("SET_CODEVALUE"))
                 {
@@ -485,19 +474,17 @@ namespace USB2550HidTest.Forms
                         }
                         else
                         {
-                            data[i] = (byte)(0x00);
+                            data[i] = 0x00;
                         }
                     }
 
 
-                    cmd = new CommandMessage(cmd.Command, System.Convert.ToByte(code.Length), (byte)1, (byte)0, data);
+                    cmd = new CommandMessage(cmd.Command, System.Convert.ToByte(code.Length), 1, 0, data);
                 }
                 else if (cmdName.Contains("SET_RELAY") || cmdName.Contains("SET_TIMEOUT_CMD") || cmdName.Contains("SET_PCTIMEOUT_CMD") || cmdName.Contains("SET_PCOFFDELAY") || cmdName.Contains("SET_PCONDELAY") || cmdName.Contains("SET_TVOFFDELAY") || cmdName.Contains("SET_MODE"))
                 {
                     ushort val = Convert.ToUInt16(this.comboBox1.Text);
                     byte[] retVal = new byte[2];
-                    retVal[0] = 0x00;
-                    retVal[1] = 0x00;
                     retVal[0] = (byte)(val >> 8);
                     retVal[1] = (byte)(val);
                     for (int i = 0; i < 60; i++)
@@ -508,18 +495,18 @@ namespace USB2550HidTest.Forms
                         }
                         else
                         {
-                            data[i] = (byte)(0x00);
+                            data[i] = 0x00;
                         }
                     }
 
 
-                    cmd = new CommandMessage(cmd.Command, (byte)(2), (byte)1, (byte)0, data);
+                    cmd = new CommandMessage(cmd.Command, 2, 1, 0, data);
                 }
                 else if (cmdName.Contains("SET_ALARMS"))
                 {
                     data = getAlarmSettings();
                     // 0x38 = 56 bytes, the 7 alarms of 8 bytes each built by getAlarmSettings.
-                    cmd = new CommandMessage(cmd.Command, (byte)0x38, (byte)1, (byte)0, data);
+                    cmd = new CommandMessage(cmd.Command, 0x38, 1, 0, data);
                 }
                 else if (cmdName.Contains("SET_TIME"))
                 {
@@ -547,10 +534,10 @@ namespace USB2550HidTest.Forms
                         }
                         else
                         {
-                            data[i] = (byte)(0x00);
+                            data[i] = 0x00;
                         }
                     }
-                    cmd = new CommandMessage(cmd.Command, System.Convert.ToByte(strArray.Length), (byte)1, (byte)0, data);
+                    cmd = new CommandMessage(cmd.Command, System.Convert.ToByte(strArray.Length), 1, 0, data);
                 }
             }
             else
@@ -648,7 +635,7 @@ namespace USB2550HidTest.Forms
                     }
                     else
                     {
-                        data[i] = (byte)(0x00);
+                        data[i] = 0x00;
                     }
                 }
 
@@ -656,8 +643,8 @@ namespace USB2550HidTest.Forms
                 ushort len = 0;
                 short codetype = 0;
 
-                byte irHexCmdatt = (byte)0x00;
-                byte irCodeTypeAtt = (byte)0x00;
+                byte irHexCmdatt = 0x00;
+                byte irCodeTypeAtt = 0x00;
 
                 // Code 0 uses SET_CODEVALUE, SET_CODELEN and SET_CODETYPE. Code 1 uses the same
                 // three of code 2. Any other number sends 0x00 messages with attribute bytes of 0.
@@ -671,7 +658,7 @@ namespace USB2550HidTest.Forms
                             // A length that does not parse, or no code type chosen, goes on to
                             // the outer catch, which tells the user before any of this code is
                             // sent.
-                            cmd = new CommandMessage(SET_CODEVALUE, System.Convert.ToByte(code.Length), (byte)1, (byte)0, data);
+                            cmd = new CommandMessage(SET_CODEVALUE, System.Convert.ToByte(code.Length), 1, 0, data);
                             len = System.Convert.ToUInt16(textBoxIRlength.Text);
                             codetype = System.Convert.ToInt16(((IrCode)comboBoxCodeType.SelectedItem).CodeType);
 
@@ -688,7 +675,7 @@ namespace USB2550HidTest.Forms
                         {
                             irHexCmdatt = SET_CODELEN2;
                             irCodeTypeAtt = SET_CODETYPE2;
-                            cmd = new CommandMessage(SET_CODEVALUE2, System.Convert.ToByte(code.Length), (byte)1, (byte)0, data);
+                            cmd = new CommandMessage(SET_CODEVALUE2, System.Convert.ToByte(code.Length), 1, 0, data);
                             len = System.Convert.ToUInt16(textBoxRawLength2.Text);
                             codetype = System.Convert.ToInt16(((IrCode)comboBoxCodeType2.SelectedItem).CodeType);
                         }
@@ -706,8 +693,6 @@ namespace USB2550HidTest.Forms
 
 
                 byte[] retVal = new byte[2];
-                retVal[0] = 0x00;
-                retVal[1] = 0x00;
                 retVal[0] = (byte)(len >> 8);
                 retVal[1] = (byte)(len);
                 for (int i = 0; i < 60; i++)
@@ -718,19 +703,17 @@ namespace USB2550HidTest.Forms
                     }
                     else
                     {
-                        data[i] = (byte)(0x00);
+                        data[i] = 0x00;
                     }
                 }
 
 
                 // The order of sends is code value, then length, then code type, then the raw code
                 // from a separate thread.
-                cmd = new CommandMessage(irHexCmdatt, (byte)(2), (byte)1, (byte)0, data);
+                cmd = new CommandMessage(irHexCmdatt, 2, 1, 0, data);
                 Device.SendMessage(cmd);
 
                 retVal = new byte[2];
-                retVal[0] = 0x00;
-                retVal[1] = 0x00;
                 retVal[0] = (byte)(codetype >> 8);
                 retVal[1] = (byte)(codetype);
                 for (int i = 0; i < 60; i++)
@@ -741,12 +724,12 @@ namespace USB2550HidTest.Forms
                     }
                     else
                     {
-                        data[i] = (byte)(0x00);
+                        data[i] = 0x00;
                     }
                 }
 
 
-                cmd = new CommandMessage(irCodeTypeAtt, (byte)(2), (byte)1, (byte)0, data);
+                cmd = new CommandMessage(irCodeTypeAtt, 2, 1, 0, data);
                 Device.SendMessage(cmd);
                 sendRaw(codenum);
 
@@ -777,7 +760,7 @@ namespace USB2550HidTest.Forms
             }
         }
 
-        private void sendRawProcess(int num, bool ispronto)
+        private void sendRawProcess(int num, bool pronto)
         {
             try
             {
@@ -785,8 +768,7 @@ namespace USB2550HidTest.Forms
 
 
                 string codestr = "";
-                byte rawcmdatt = (byte)0x00;
-                bool pronto = ispronto;
+                byte rawcmdatt = 0x00;
 
                 switch (num)
                 {
