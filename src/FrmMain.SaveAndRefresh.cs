@@ -795,19 +795,19 @@ namespace USB2550HidTest.Forms
                     s = codestr.Split(new char[] { ' ' });
                 }
                 byte[] rawMsgBytes = new byte[RAWBUFF * 2];
-                ushort[] irrDataArrays = new ushort[RAWBUFF];
-                int rawCodes = 0;
+                ushort[] irValues = new ushort[RAWBUFF];
+                int valueCount = 0;
                 int bytesLeft = RAWBUFF * 2;
-                int bytecountex = 0;
+                int packetCount = 0;
                 int bytecount = 0;
                 if (RAWBUFF % 60 > 0)
                 {
-                    bytecountex = ((RAWBUFF * 2) / 60) + 1;
+                    packetCount = ((RAWBUFF * 2) / 60) + 1;
 
                 }
                 else
                 {
-                    bytecountex = (RAWBUFF * 2) / 60;
+                    packetCount = (RAWBUFF * 2) / 60;
                 }
                 // A code with more than RAWBUFF entries is rejected whole and nothing is sent.
                 // Slots after the last entry stay 0 from the array's default.
@@ -834,8 +834,8 @@ namespace USB2550HidTest.Forms
                         catch
                         {
                         };
-                        irrDataArrays[j] = irCodeValue;
-                        rawCodes++;
+                        irValues[j] = irCodeValue;
+                        valueCount++;
 
                     }
 
@@ -843,7 +843,7 @@ namespace USB2550HidTest.Forms
                     // Packet j carries values 30*j to 30*j+29, two bytes each with the high byte
                     // first. For example, RAWBUFF 100 gives 200 bytes in 4 packets of 60, 60, 60
                     // and 20 bytes.
-                    for (int j = 0; j < bytecountex; j++)
+                    for (int j = 0; j < packetCount; j++)
                     {
                         if (bytesLeft > 60)
                         {
@@ -864,8 +864,8 @@ namespace USB2550HidTest.Forms
                             subpos++;
                             if (pos < RAWBUFF)
                             {
-                                rawMsgBytes[k] = (byte)(irrDataArrays[pos] >> 8);
-                                rawMsgBytes[k + 1] = (byte)(irrDataArrays[pos]);
+                                rawMsgBytes[k] = (byte)(irValues[pos] >> 8);
+                                rawMsgBytes[k + 1] = (byte)(irValues[pos]);
                             }
                             else
                             {
@@ -882,7 +882,7 @@ namespace USB2550HidTest.Forms
 
 
                         byte len = System.Convert.ToByte(bytecount);
-                        byte bmaxcount = System.Convert.ToByte(bytecountex);
+                        byte bmaxcount = System.Convert.ToByte(packetCount);
                         byte index = System.Convert.ToByte(j);
                         // The header gives this packet's byte count, the total packet count and
                         // this packet's index. Each must fit in a byte, or Convert.ToByte throws
