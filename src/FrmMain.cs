@@ -273,6 +273,6 @@ namespace USB2550HidTest.Forms
             // whenever disposal comes from the finalizer.
             base.Dispose(disposing);
         }
+        #endregion
     }
-    #endregion
 }
